@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Purchasing;
+
+public class BtnRestore : MonoBehaviour
+{
+	void OnClick ()
+	{
+	}
+
+
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour
+{
+    public Animation playerAnimation;
+    /// <summary>
+    /// delayTime is not read by any code shown here.
+    /// </summary>
+    public float delayTime;
+
+    void Start()
+    {
+    }
+
+    void PlayAnim()
+    {
+        playerAnimation.Play();
+    }
+
+    void SelfDestroy()
+    {
+    }
+
+}

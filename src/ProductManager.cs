@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Purchasing;
+
+public class ProductManager : MonoBehaviour {
+	/// <summary>
+	/// Public, so Unity serializes this array and shows it in the Inspector.
+	/// </summary>
+	public GameProduct[] products;
+}

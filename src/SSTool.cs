@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SSTool : MonoBehaviour {
+
+
+    bool isPaused;
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

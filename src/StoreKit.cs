@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.SocialPlatforms;
+
+public class StoreKit : MonoBehaviour
+{
+
+}
