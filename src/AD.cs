@@ -123,10 +123,8 @@ public class AD : MonoBehaviour
 			var rewardVideo = RewardVideoADHandler;
 			if (rewardVideo != null)
 			{
-				// Video errors and fetches are routed to the shared handlers, which do not call
-				// QuitApplicationIfNeeded.
-				rewardVideo.OnVideoAdError += OnAdError;
-				rewardVideo.OnVideoAdFetchedSuccessful += OnAdFetchedSuccessful;
+				rewardVideo.OnVideoAdError += OnVideoAdError;
+				rewardVideo.OnVideoAdFetchedSuccessful += OnVideoAdFetchedSuccessful;
 				rewardVideo.OnVideoAdFinishSuccessful += OnVideoAdFinishSuccessful;
 				rewardVideo.OnVideoAdHide += OnVideoAdHide;
 			}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.UI;
 
 public class BtnBuyCoins : MonoBehaviour
 {

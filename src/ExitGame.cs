@@ -20,7 +20,7 @@ public class ExitGame : MonoBehaviour
 				
 		// Back key pauses a running game, or opens the quit dialog before the game starts.
 		if (Input.GetKeyDown (KeyCode.Escape)) {
-			if (GameManager.currentState == GameState.Running) {
+			if (GameManager.currentState == GameState.Playing) {
 				GameManager.EnterGameState (GameState.Pause);
 				MenuManager.EnterMenuState (MenuState.PauseMenu);
 			}
@@ -41,6 +41,7 @@ public class ExitGame : MonoBehaviour
 	/// </summary>
 	public void DoQuit ()
 	{
+		AD.Instance.ExitGameAfterAD = true;
 		AD.Instance.ShowRewardVideo();
 	}
 	

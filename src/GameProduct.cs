@@ -1,6 +1,9 @@
 using UnityEngine;
 using I2.Loc;
 using GameAnalyticsSDK;
+
+public enum ProductKind {Model, Effect, Glove, Player, Stadium, Other};
+
 [System.Serializable]
 public class GameProduct : MonoBehaviour
 {

@@ -34,7 +34,7 @@ public class GlovesMove : MonoBehaviour
     {
         if (TouchManager.touchCount > 0)
         {
-			if(GameManager.currentState == GameState.BeforeGameStart || GameManager.currentState == GameState.PlayAnimation)
+			if(GameManager.currentState == GameState.Playing || GameManager.currentState == GameState.PlayAnimation)
 			{
 				// The touch is projected 2.8 units in front of the camera. After the offset, y is
 				// clamped to the 0.3–2.35 band and x is kept 0.55 inside the goalposts.

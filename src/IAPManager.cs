@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using GameDataEditor;
 using GameAnalyticsSDK;
 using BundleFramework.IAP;

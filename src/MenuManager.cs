@@ -1,5 +1,7 @@
 using UnityEngine;
 
+public enum MenuState {MainMenu, GameModeMenu, SettingsMenu, PauseMenu, GamePlayingMenu, GameOverMenu, LanguageModeMenu, StoreMenu, MoreCoinsMenu, FreeCoinsMenu, DoubleRewardMenu, StarterPackMenu, EmptyMenu};
+
 public class MenuManager : MonoBehaviour {
     public PanelControl mainMenu;
     public PanelControl gameModeMenu;

@@ -1,5 +1,9 @@
 using UnityEngine;
 
+// Static first: SoccerStatic never leaves it.
+public enum BallState {Static, Moving, Hold, Goal, Out};
+public enum BallStyle {Normal, Banana, Thunder, CornerBall, ThreeBall, RealFake};
+
 /// <summary>
 /// Base kicked ball. From Start it is Static, kicked at 0.75 s and self-destroyed at 4 s. It is
 /// expected one level below its root, which is what gets parented to the gloves and reported to the

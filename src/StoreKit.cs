@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.SocialPlatforms;
 
 public class StoreKit : MonoBehaviour
 {

@@ -1,6 +1,7 @@
 using UnityEngine;
-using UnityEngine.UI;
 using I2.Loc;
+
+public enum StoreState {Soccer, Gloves, Players};
 
 /// <summary>
 /// Shop preview controller. Inspector references are copied into statics in Awake so product

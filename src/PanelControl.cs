@@ -1,6 +1,5 @@
 using UnityEngine;
 using Holoville.HOTween;
-using Holoville.HOTween.Plugins.Core;
 
 public enum UIMoveDirection
 {
@@ -17,7 +16,7 @@ public enum UIMoveStyle
 /// <summary>
 /// 风格分两种 开关 和 飞入飞出
 /// </summary>
-public class UIElementControl : MonoBehaviour
+public class PanelControl : MonoBehaviour
 {
     public UIMoveStyle moveStyle;
     public float showTime;

@@ -1,0 +1,7 @@
+namespace BundleFramework.Sharing
+{
+    public interface ISharingHandler
+    {
+        void Share(string title, string message);
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for the Unity engine's Input: mouse (driven by Engine.MousePosition/MouseHeld), keys (Engine.PressKey), no touches.
+namespace UnityEngine
+{
+    public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12 }
+
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+    public struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 deltaPosition { get; set; }
+        public TouchPhase phase { get; set; }
+    }
+
+    public static class Input
+    {
+        public static Vector3 mousePosition { get { return Engine.MousePosition; } }
+        public static bool GetMouseButton(int button) { return button == 0 && Engine.MouseHeld; }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.mouseDown; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.mouseUp; }
+        public static bool GetKeyDown(KeyCode key) { return Engine.frameKeys.Contains(key); }
+        public static bool GetKey(KeyCode key) { return Engine.frameKeys.Contains(key); }
+        public static int touchCount { get { return 0; } }
+        public static Touch[] touches { get { return new Touch[0]; } }
+        public static Touch GetTouch(int index) { return touches[index]; }
+    }
+}

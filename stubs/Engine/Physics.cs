@@ -1,0 +1,72 @@
+// Stand-in for the Unity engine's physics components as plain data (no simulation): Rigidbody, ConstantForce, colliders, Collision.
+namespace UnityEngine
+{
+    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity;
+        public Vector3 angularVelocity;
+        public float mass = 1f;
+        public float drag;
+        public float angularDrag = 0.05f;
+        public float maxAngularVelocity = 7f;
+        public bool isKinematic;
+        public bool useGravity = true;
+
+        // no simulation: a force changes the velocity at once by force / mass
+        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
+        public void AddForce(Vector3 force, ForceMode mode)
+        {
+            velocity += mode == ForceMode.Force || mode == ForceMode.Impulse ? force / mass : force;
+        }
+        public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
+        public void AddTorque(Vector3 torque, ForceMode mode)
+        {
+            angularVelocity += mode == ForceMode.Force || mode == ForceMode.Impulse ? torque / mass : torque;
+            if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
+        }
+    }
+
+    public class ConstantForce : Component
+    {
+        public Vector3 force;
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled = true;
+        public bool isTrigger;
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center;
+        public Vector3 size = Vector3.one;
+    }
+
+    public class SphereCollider : Collider
+    {
+        public Vector3 center;
+        public float radius = 0.5f;
+    }
+
+    public struct ContactPoint
+    {
+        public Vector3 point { get; internal set; }
+    }
+
+    // made by the driver (stub-only constructor): what the other side of a contact sees
+    public class Collision
+    {
+        public Collision(Collider collider, Vector3 point)
+        {
+            this.collider = collider;
+            contacts = new ContactPoint[] { new ContactPoint { point = point } };
+        }
+        public Collider collider { get; private set; }
+        public GameObject gameObject { get { return collider.gameObject; } }
+        public Transform transform { get { return collider.transform; } }
+        public ContactPoint[] contacts { get; private set; }
+    }
+}
