@@ -6,8 +6,8 @@ using UnityEngine;
 
 // The engine's part played from text commands (one a line; blank lines and lines starting with # are ignored).
 // Every command that acts (click, send, mouse, down, up, key, hit) runs exactly one frame (Engine.Step): click, send
-// and hit are delivered inside it, right after the Update pass (as NGUI and physics do in Unity), so what they
-// Destroy goes at the end of that frame; mouse, down, up and key are input seen during that frame. When the frame
+// and hit are delivered inside it, right after the Update pass (in Unity, NGUI clicks and contacts also come within
+// a frame), so what they Destroy goes at the end of that frame; mouse, down, up and key are input seen during that frame. When the frame
 // loads a scene, one more frame runs so the new scene has had its Start. wait S runs S seconds of frames; show and
 // quit run none. Object names are those of active objects (GameObject.Find).
 public static class Commands
@@ -51,8 +51,8 @@ public static class Commands
 			// click NAME: NGUI's click; NAME is the rest of the line (may hold spaces, e.g. "Color Gloves")
 			case "click": return Frame(() => Click(line.Substring(5).Trim()));
 			// send NAME MESSAGE [ARG]: ARG is a string; the engine converts it when the method takes an int, float or bool
-			case "send": return Frame(() => Send(w));
-			case "hit": return Frame(() => Hit(w[1]));
+			case "send": if (w.Length < 3) throw new FormatException("send NAME MESSAGE [ARG]"); return Frame(() => Send(w));
+			case "hit": string tag = w[1]; return Frame(() => Hit(tag));
 			case "mouse": Engine.MousePosition = new Vector3(Num(w[1]), Num(w[2]), 0); return Frame(null);
 			case "down": Engine.MouseHeld = true; return Frame(null);
 			case "up": Engine.MouseHeld = false; return Frame(null);

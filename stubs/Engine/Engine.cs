@@ -85,15 +85,21 @@ namespace UnityEngine
             Pass("LateUpdate");
             Pass("OnGUI");
 
-            foreach (KeyValuePair<Object, double> e in destroyQueue.ToArray())
-                if (e.Value <= Time.timeD + 1e-9) { destroyQueue.Remove(e); DestroyNow(e.Key); }
+            DueDestroys();
             if (pendingScene != null)
             {
                 string name = pendingScene;
                 pendingScene = null;
                 PerformLoad(name);
+                DueDestroys();   // what the new scene's Awake destroyed goes before its first frame
             }
             frameKeys = new HashSet<KeyCode>();
+        }
+
+        static void DueDestroys()
+        {
+            foreach (KeyValuePair<Object, double> e in destroyQueue.ToArray())
+                if (e.Value <= Time.timeD + 1e-9) { destroyQueue.Remove(e); DestroyNow(e.Key); }
         }
 
         public static void Reset()
