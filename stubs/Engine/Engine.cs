@@ -127,6 +127,7 @@ namespace UnityEngine
             frameKeys.Clear();
             Screen.width = 1920;
             Screen.height = 1080;
+            AudioListener.volume = 1f;
             Resetting?.Invoke();
         }
 

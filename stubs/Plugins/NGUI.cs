@@ -34,4 +34,6 @@ public class UIFont : MonoBehaviour
 public static class Localization
 {
     public static string language = "english";
+
+    static Localization() { Engine.Resetting += () => language = "english"; }
 }
