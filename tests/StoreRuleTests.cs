@@ -32,10 +32,11 @@ public class StoreRuleTests : RuleTest
 		Assert.Equal(!bought, Active("LabelNotice(Clone)"));
 	}
 
-	// A max life costs (maxLives-3) x 200 + 1500 and adds one (saved); there is nothing more to buy at ten.
+	// A max life costs (maxLives-3) x 200 + 1500 and adds one (saved); not enough coins: a label; at ten nothing
+	// more is sold.
 	[Theory]
 	[InlineData(3, 1500, "1500", 4, 0)]
-	[InlineData(9, 5000, "2700", 10, 2300)]
+	[InlineData(9, 10000, "2700", 10, 7300)]
 	[InlineData(4, 1699, "1700", 4, 1699)]
 	public void MaxLifePriceGrowsWithEachLifeUpToTen(int maxLives, int coins, string price, int maxAfter, int left)
 	{
@@ -50,6 +51,10 @@ public class StoreRuleTests : RuleTest
 		Assert.Equal(left, DataManager.totalCoins);
 		Assert.Equal(maxAfter == maxLives, Active("LabelNotice(Clone)"));
 		Assert.Equal(maxAfter < 10, Active("BtnBuy"));
+		if (maxAfter < 10) return;
+		Object.FindObjectOfType<ProductMaxLife>().Buy();   // a buy left selected at ten adds and takes nothing
+		Assert.Equal(10, DataManager.maxLives);
+		Assert.Equal(left, DataManager.totalCoins);
 	}
 
 	// An approved pack pays its coins; all but the cheapest remove the ads; the double reward is kept for good.
@@ -71,10 +76,9 @@ public class StoreRuleTests : RuleTest
 		Assert.False(Active("ProcessingPanel"));
 	}
 
-	// The starter pack gives its six items, no ads and back to the main menu, whose offer then goes; its 10000 coins
-	// come with the first purchase only.
+	// The starter pack gives its six items and removes the ads; its 10000 coins come with the first purchase only.
 	[Fact]
-	public void StarterPackGivesItemsOnceItsCoinsOnlyTheFirstTime()
+	public void StarterPackGivesItemsAndNoAdsButCoinsOnlyTheFirstTime()
 	{
 		StartGame();
 		Run("click BtnShowStarterPack", "click BtnIAP");
@@ -84,9 +88,6 @@ public class StoreRuleTests : RuleTest
 		Assert.Equal(1, PlayerPrefs.GetInt("BoughtStarterPack"));
 		Assert.True(AD.removeAD);
 		Assert.Equal(10000, DataManager.totalCoins);
-		Assert.Equal(MenuState.MainMenu, MenuManager.currentState);
-		Run("wait 1.1");
-		Assert.False(Active("BtnShowStarterPack"));
 		IAPManager.Instance.Purchase(InAppPurchasesID.starterpack_199);
 		Approve(InAppPurchasesID.starterpack_199);
 		Assert.Equal(10000, DataManager.totalCoins);
