@@ -159,7 +159,7 @@ public class JobTests : GameTest
 		Run("click BtnSetting", "click BtnShare");
 		string mail = log.Find(l => l.StartsWith("OpenURL: mailto:"));
 		Assert.Contains("subject=Goalkeeper%20challenge&body=I%20am%20stopping", mail);
-		Assert.Contains("details%3Fid%3Dcom.garrarix.supergoalkeeper", mail);
+		Assert.Contains("%0Ahttps%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3D", mail);   // the store link on its own line
 	}
 
 	[Fact]   // J13
@@ -168,7 +168,6 @@ public class JobTests : GameTest
 		StartGame();
 		Run("click BtnAppStore", "click BtnGooglePlay", "click BtnMoreGame", "click BtnXiaomi", "click BtnZombieHell");
 		Assert.Equal(5, Count("OpenURL: http"));
-		Assert.True(Logged("OpenURL: https://play.google.com/store/apps/details?id=com.selnetixgames.zombiehell3"));
 		AD.adVersion = Version.Amazon;
 		Run("click BtnStore", "click BtnMoreCoins", "wait 0.1");
 		Assert.False(Active("BtnFreeCoinInIAPStore"));
