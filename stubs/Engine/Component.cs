@@ -56,7 +56,6 @@ namespace UnityEngine
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
         public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
         public Vector3 localScale { get { return localScl; } set { localScl = value; } }
-        public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
 
         public Vector3 lossyScale { get { return parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl); } }
 
@@ -82,8 +81,6 @@ namespace UnityEngine
 
         public Transform parent { get { return parentT; } set { SetParent(value, true); } }
         public Transform root { get { return parentT == null ? this : parentT.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         public void SetParent(Transform p) { SetParent(p, true); }

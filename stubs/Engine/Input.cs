@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -20,7 +19,6 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.mouseDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.mouseUp; }
         public static bool GetKeyDown(KeyCode key) { return Engine.frameKeys.Contains(key); }
-        public static bool GetKey(KeyCode key) { return Engine.frameKeys.Contains(key); }
         public static int touchCount { get { return 0; } }
         public static Touch[] touches { get { return new Touch[0]; } }
         public static Touch GetTouch(int index) { return touches[index]; }

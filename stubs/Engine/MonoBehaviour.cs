@@ -44,7 +44,6 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
         public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.routine == routine); }
         public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.method == methodName); }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
 
         public static void print(object message) { Debug.Log(message); }
     }

@@ -9,10 +9,8 @@ namespace UnityEngine
         public Vector3 angularVelocity;
         public float mass = 1f;
         public float drag;
-        public float angularDrag = 0.05f;
         public float maxAngularVelocity = 7f;
         public bool isKinematic;
-        public bool useGravity = true;
 
         // no simulation: a force changes the velocity at once by force / mass
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
@@ -41,14 +39,11 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = Vector3.one;
     }
 
     public class SphereCollider : Collider
     {
-        public Vector3 center;
-        public float radius = 0.5f;
     }
 
     public struct ContactPoint
