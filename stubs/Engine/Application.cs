@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor, WebGLPlayer }
+    public enum RuntimePlatform { OSXPlayer, IPhonePlayer, Android, LinuxPlayer }
 
     public enum SystemLanguage { Chinese, English, Korean, Unknown }
 

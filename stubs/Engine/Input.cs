@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's Input: mouse (driven by Engine.MousePosition/MouseHeld), keys (Engine.PressKey), no touches.
 namespace UnityEngine
 {
-    public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12 }
+    public enum KeyCode { Escape, F9 }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 

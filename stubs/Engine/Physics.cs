@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine's physics components as plain data (no simulation): Rigidbody, ConstantForce, colliders, Collision.
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
     public class Rigidbody : Component
     {
         public Vector3 velocity;
@@ -13,15 +11,10 @@ namespace UnityEngine
         public bool isKinematic;
 
         // no simulation: a force changes the velocity at once by force / mass
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-        public void AddForce(Vector3 force, ForceMode mode)
+        public void AddForce(Vector3 force) { velocity += force / mass; }
+        public void AddTorque(Vector3 torque)
         {
-            velocity += mode == ForceMode.Force || mode == ForceMode.Impulse ? force / mass : force;
-        }
-        public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
-        public void AddTorque(Vector3 torque, ForceMode mode)
-        {
-            angularVelocity += mode == ForceMode.Force || mode == ForceMode.Impulse ? torque / mass : torque;
+            angularVelocity += torque / mass;
             if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
         }
     }
