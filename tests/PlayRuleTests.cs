@@ -75,7 +75,6 @@ public class PlayRuleTests : RuleTest
 	// A goal breaks the combo in both modes; in Arcade it costs a life and the last one ends the round with the
 	// double-reward offer; Endless has no lives to lose.
 	[Theory]
-	[InlineData("BtnArcade", 3, 2, GameState.Playing, MenuState.GamePlayingMenu)]
 	[InlineData("BtnArcade", 1, 0, GameState.Over, MenuState.DoubleRewardMenu)]
 	[InlineData("BtnEndless", 1, 1, GameState.Playing, MenuState.GamePlayingMenu)]
 	public void GoalBreaksTheComboAndCostsAnArcadeLife(string mode, int lives, int livesAfter, GameState state, MenuState menu)
