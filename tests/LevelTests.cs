@@ -20,8 +20,8 @@ public class LevelTests : RuleTest
 		Run("wait 1.2");
 		Assert.Equal(levelAfter, LevelManager.CurrentLevel);
 		Assert.Equal(expAfter, LevelManager.CurrentEXP);
-		Assert.Equal(levelAfter, PlayerPrefs.GetInt("CurrentLevel"));
-		Assert.Equal(expAfter, PlayerPrefs.GetInt("CurrentEXP"));
+		Assert.Equal(levelAfter, PlayerPrefs.GetInt("CurrentLevel", 0));
+		Assert.Equal(expAfter, PlayerPrefs.GetInt("CurrentEXP", 0));
 		Assert.Equal(levelAfter > level, Active("SpriteLevelUp_GRP"));
 	}
 

@@ -76,7 +76,7 @@ public class MenuRuleTests : RuleTest
 			Assert.Equal(new[] { language }, announced);
 			Assert.Equal(language, GameSettings.currentLanguage);
 			Assert.Equal(localization, Localization.language);
-			Assert.Equal((int)language, PlayerPrefs.GetInt("Language"));
+			Assert.Equal((int)language, PlayerPrefs.GetInt("Language", 0));
 		}
 		finally { CultureInfo.CurrentUICulture = before; }
 	}

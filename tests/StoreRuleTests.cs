@@ -25,8 +25,8 @@ public class StoreRuleTests : RuleTest
 		PlayerPrefs.SetInt("TotalCoins", coins);
 		Run("click BtnStore", "click Soccer02", "click BtnBuy");
 		Assert.Equal(left, DataManager.totalCoins);
-		Assert.Equal(left, PlayerPrefs.GetInt("TotalCoins"));
-		Assert.Equal(bought, PlayerPrefs.GetInt("BoughtSoccer02") == 1);
+		Assert.Equal(left, PlayerPrefs.GetInt("TotalCoins", 0));
+		Assert.Equal(bought, PlayerPrefs.GetInt("BoughtSoccer02", 0) == 1);
 		Assert.Equal(bought ? BallModel.Soccer02 : BallModel.Soccer01, DataManager.model);
 		Assert.Equal(bought ? MenuState.StoreMenu : MenuState.MoreCoinsMenu, MenuManager.currentState);
 		Assert.Equal(!bought, Active("LabelNotice(Clone)"));
@@ -47,7 +47,7 @@ public class StoreRuleTests : RuleTest
 		Assert.Equal(price, Text("LabelPrice"));
 		Run("click BtnBuy");
 		Assert.Equal(maxAfter, DataManager.maxLives);
-		Assert.Equal(maxAfter, PlayerPrefs.GetInt("MaxLives"));
+		Assert.Equal(maxAfter, PlayerPrefs.GetInt("MaxLives", 0));
 		Assert.Equal(left, DataManager.totalCoins);
 		Assert.Equal(maxAfter == maxLives, Active("LabelNotice(Clone)"));
 		Assert.Equal(maxAfter < 10, Active("BtnBuy"));
@@ -69,10 +69,10 @@ public class StoreRuleTests : RuleTest
 		Run("click BtnStore", "click BtnMoreCoins", "click BtnIAP_" + id);
 		Approve(id);
 		Assert.Equal(coins, DataManager.totalCoins);
-		Assert.Equal(coins, PlayerPrefs.GetInt("TotalCoins"));
+		Assert.Equal(coins, PlayerPrefs.GetInt("TotalCoins", 0));
 		Assert.Equal(noAds, AD.removeAD);
-		Assert.Equal(noAds ? 1 : 0, PlayerPrefs.GetInt("RemoveAD"));
-		if (flag != null) Assert.Equal(1, PlayerPrefs.GetInt(flag));
+		Assert.Equal(noAds ? 1 : 0, PlayerPrefs.GetInt("RemoveAD", 0));
+		if (flag != null) Assert.Equal(1, PlayerPrefs.GetInt(flag, 0));
 		Assert.False(Active("ProcessingPanel"));
 	}
 
@@ -84,8 +84,8 @@ public class StoreRuleTests : RuleTest
 		Run("click BtnShowStarterPack", "click BtnIAP");
 		Approve(InAppPurchasesID.starterpack_199);
 		foreach (string item in new[] { "Soccer06", "Bomb01", "Fire01", "Effect06", "Color Gloves", "Player03" })
-			Assert.Equal(1, PlayerPrefs.GetInt("Bought" + item));
-		Assert.Equal(1, PlayerPrefs.GetInt("BoughtStarterPack"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Bought" + item, 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("BoughtStarterPack", 0));
 		Assert.True(AD.removeAD);
 		Assert.Equal(10000, DataManager.totalCoins);
 		IAPManager.Instance.Purchase(InAppPurchasesID.starterpack_199);

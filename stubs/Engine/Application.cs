@@ -118,10 +118,8 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static int GetInt(string key) { return Get(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
-        public static string GetString(string key) { return Get(key, ""); }
         public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine's Component, Behaviour and Transform (hierarchy, local and world placement).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -12,20 +11,11 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
         public override string name { get { return go.name; } set { go.name = value; } }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
         public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
         public bool CompareTag(string t) { return go.tag == t; }
-        public void SendMessage(string methodName) { go.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component
@@ -83,7 +73,6 @@ namespace UnityEngine
         public Transform root { get { return parentT == null ? this : parentT.root; } }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == parentT) return;
@@ -108,19 +97,6 @@ namespace UnityEngine
             if (parentT != null) parentT.children.Remove(this);
             parentT = p;
             if (p != null) p.children.Add(this);
-        }
-
-        public Transform Find(string n)
-        {
-            Transform t = this;
-            foreach (string part in n.Split('/'))
-            {
-                Transform next = null;
-                foreach (Transform c in t.children) if (c.name == part) { next = c; break; }
-                if (next == null) return null;
-                t = next;
-            }
-            return t;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace UnityEngine
         internal static string loadedScene = "";
         static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<KeyValuePair<Object, double>> destroyQueue = new List<KeyValuePair<Object, double>>();
+        static readonly List<Object> destroyQueue = new List<Object>();
         static double fixedAccum;
         static bool lastHeld;
         static HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
@@ -41,7 +41,6 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
         public static Vector3 MousePosition { get; set; }
         public static bool MouseHeld { get; set; }
-        public static int FrameCount { get { return Time.frameCount; } }
         public static string PlayerPrefsPath { get { return PlayerPrefs.path ?? "playerprefs.txt"; } set { PlayerPrefs.Load(value); } }
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
@@ -98,8 +97,7 @@ namespace UnityEngine
 
         static void DueDestroys()
         {
-            foreach (KeyValuePair<Object, double> e in destroyQueue.ToArray())
-                if (e.Value <= Time.timeD + 1e-9) { destroyQueue.Remove(e); DestroyNow(e.Key); }
+            foreach (Object o in destroyQueue.ToArray()) { destroyQueue.Remove(o); DestroyNow(o); }
         }
 
         public static void Reset()
@@ -228,10 +226,10 @@ namespace UnityEngine
         }
 
         // ---- destroy ----
-        internal static void QueueDestroy(Object obj, float t)
+        internal static void QueueDestroy(Object obj)
         {
             if (obj == null) return;
-            destroyQueue.Add(new KeyValuePair<Object, double>(obj, Time.timeD + t));
+            destroyQueue.Add(obj);
         }
 
         internal static void DestroyNow(Object o)
@@ -300,14 +298,8 @@ namespace UnityEngine
             MethodInfo m = Find(mb.GetType(), name, hasArg);
             if (m == null) return false;
             object result = Invoke(mb, m, arg);
-            if (result is IEnumerator e) StartCoroutine(mb, e, null);
+            if (result is IEnumerator e) StartCoroutine(mb, e);
             return true;
-        }
-
-        internal static object CallReturning(MonoBehaviour mb, string name, bool hasArg, object arg)
-        {
-            MethodInfo m = Find(mb.GetType(), name, hasArg);
-            return m == null ? null : Invoke(mb, m, arg);
         }
 
         static object Invoke(MonoBehaviour mb, MethodInfo m, object arg)
@@ -366,14 +358,14 @@ namespace UnityEngine
         }
 
         // ---- coroutines ----
-        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string method)
+        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
             if (!mb.go.activeInHierarchy || !mb.go.InScene)
             {
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { owner = mb, routine = routine, method = method };
+            Coroutine c = new Coroutine { owner = mb, routine = routine };
             coroutines.Add(c);
             Advance(c);
             return c;
@@ -398,7 +390,7 @@ namespace UnityEngine
             c.waitFor = null;
             if (y is WaitForSeconds w) c.resumeAt = Time.timeD + w.seconds;
             else if (y is Coroutine inner) c.waitFor = inner;
-            else if (y is IEnumerator nested) c.waitFor = StartCoroutine(c.owner, nested, null);
+            else if (y is IEnumerator nested) c.waitFor = StartCoroutine(c.owner, nested);
         }
 
         static void RunCoroutines()

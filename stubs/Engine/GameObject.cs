@@ -16,7 +16,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -26,7 +25,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return trans; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return activeSelfRaw; } }
         public bool activeInHierarchy { get { return activeSelfRaw && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); } }
         // in the scene: alive and not (under) a prefab
@@ -103,8 +101,6 @@ namespace UnityEngine
                     foreach (Component c in g.components) if (c is T t) list.Add(t);
             return list.ToArray();
         }
-
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SendMessage(string methodName) { Send(methodName, false, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { Send(methodName, true, value, SendMessageOptions.RequireReceiver); }

@@ -21,6 +21,5 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return Engine.frameKeys.Contains(key); }
         public static int touchCount { get { return 0; } }
         public static Touch[] touches { get { return new Touch[0]; } }
-        public static Touch GetTouch(int index) { return touches[index]; }
     }
 }

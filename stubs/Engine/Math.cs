@@ -13,7 +13,6 @@ namespace UnityEngine
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
         public static float Abs(float v) { return Math.Abs(v); }
-        public static int Abs(int v) { return Math.Abs(v); }
         public static float Sin(float v) { return (float)Math.Sin(v); }
         public static float Cos(float v) { return (float)Math.Cos(v); }
         public static float Sqrt(float v) { return (float)Math.Sqrt(v); }
@@ -27,7 +26,6 @@ namespace UnityEngine
         static int seedValue;
         public static int seed { get { return seedValue; } set { InitState(value); } }
         public static void InitState(int s) { seedValue = s; rng = new System.Random(s); }
-        public static float value { get { return (float)rng.NextDouble(); } }
         // max exclusive (returns min when max <= min, as Unity does for min == max)
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
         // max inclusive
@@ -37,10 +35,7 @@ namespace UnityEngine
     public struct Vector2
     {
         public float x, y;
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")"; }
     }
 
     public struct Vector3
@@ -57,17 +52,13 @@ namespace UnityEngine
         public float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z); } }
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
         public Vector3 normalized { get { return Normalize(this); } }
-        public void Normalize() { this = Normalize(this); }
         public static Vector3 Normalize(Vector3 v) { float m = v.magnitude; return m > 1e-5f ? v / m : zero; }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
         public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
         public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-10f; }
         public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
@@ -148,9 +139,7 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color white { get { return new Color(1, 1, 1, 1); } }
-        public static implicit operator Vector4(Color c) { return new Vector4(c.r, c.g, c.b, c.a); }
         public static implicit operator Color(Vector4 v) { return new Color(v.x, v.y, v.z, v.w); }
-        public override string ToString() { return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")"; }
     }
 
     public struct Rect

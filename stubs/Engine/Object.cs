@@ -25,18 +25,14 @@ namespace UnityEngine
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-        public static void Destroy(Object obj) { Engine.QueueDestroy(obj, 0f); }
-        public static void Destroy(Object obj, float t) { Engine.QueueDestroy(obj, t); }
+        public static void Destroy(Object obj) { Engine.QueueDestroy(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
             if (go != null) go.transform.root.gameObject.keep = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, false, default(Vector3), default(Quaternion)); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, true, position, rotation); }
-        public static Object Instantiate(Object original) { return Clone(original, false, default(Vector3), default(Quaternion)); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, true, position, rotation); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, position, rotation); }
 
         public static T FindObjectOfType<T>() { return (T)(object)FindObjectOfType(typeof(T)); }
         public static Object FindObjectOfType(Type type)
@@ -48,7 +44,7 @@ namespace UnityEngine
         }
 
         // ---- Instantiate: deep copy of a hierarchy with its components ----
-        static Object Clone(Object original, bool placed, Vector3 position, Quaternion rotation)
+        static Object Clone(Object original, Vector3 position, Quaternion rotation)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.gameObject;
@@ -64,8 +60,8 @@ namespace UnityEngine
             GameObject root = CopyTree(src, null, map, made, pairs);
             root.name = src.name + "(Clone)";
             Transform t = root.transform;
-            t.localPosition = placed ? position : src.transform.position;
-            t.localRotation = placed ? rotation : src.transform.rotation;
+            t.localPosition = position;
+            t.localRotation = rotation;
             foreach (Component from in pairs) CopyFields(from, (Component)map[from], map);
             if (root.activeInHierarchy) Engine.Activate(made);
             return (Object)map[original];

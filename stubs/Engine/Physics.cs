@@ -26,7 +26,6 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        public bool enabled = true;
         public bool isTrigger;
     }
 
@@ -53,8 +52,6 @@ namespace UnityEngine
             contacts = new ContactPoint[] { new ContactPoint { point = point } };
         }
         public Collider collider { get; private set; }
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
         public ContactPoint[] contacts { get; private set; }
     }
 }

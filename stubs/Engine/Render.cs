@@ -59,8 +59,6 @@ namespace UnityEngine
         }
     }
 
-    public class MeshRenderer : Renderer { }
-
     public class TrailRenderer : Renderer { }
 
     public class ParticleSystem : Component { }

@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace Holoville.HOTween
 {
-    public enum EaseType { Linear, EaseInQuad, EaseOutQuart }
+    public enum EaseType { EaseInQuad, EaseOutQuart }
 
     public enum UpdateType { Update, TimeScaleIndependentUpdate }
 
@@ -74,8 +74,7 @@ namespace Holoville.HOTween
                     t.start = (Vector3)t.property.GetValue(t.target);
                 }
                 float p = t.duration > 0f ? Mathf.Clamp01((t.elapsed - t.parms.delay) / t.duration) : 1f;
-                float e = t.parms.ease == EaseType.EaseInQuad ? p * p
-                    : t.parms.ease == EaseType.EaseOutQuart ? 1f - (1f - p) * (1f - p) * (1f - p) * (1f - p) : p;
+                float e = t.parms.ease == EaseType.EaseInQuad ? p * p : 1f - (1f - p) * (1f - p) * (1f - p) * (1f - p);
                 t.property.SetValue(t.target, t.start + (t.parms.endValue - t.start) * e);
                 if (p >= 1f)
                 {

@@ -30,14 +30,14 @@ namespace UnityEngine.Advertisements
         public static void Show(string placementId, ShowOptions options)
         {
             Debug.Log("Unity Ads: showing " + placementId);
-            pending.Add(new KeyValuePair<int, ShowOptions>(Engine.FrameCount, options));
+            pending.Add(new KeyValuePair<int, ShowOptions>(Time.frameCount, options));
         }
 
         static void Answer()
         {
             foreach (KeyValuePair<int, ShowOptions> p in pending.ToArray())
             {
-                if (p.Key != Engine.FrameCount)
+                if (p.Key != Time.frameCount)
                 {
                     pending.Remove(p);
                     Debug.Log("Unity Ads: ad " + NextResult);
@@ -51,6 +51,7 @@ namespace UnityEngine.Advertisements
 
         public static class Banner
         {
+            // Test hook: read only by tests.
             public static bool isShowing { get; internal set; }
 
             public static void Show(string placementId = null)

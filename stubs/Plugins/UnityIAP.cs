@@ -10,10 +10,10 @@ using System.Text.Json.Serialization;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable, NonConsumable, Subscription }
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-    public enum PurchaseFailureReason { PurchasingUnavailable, UserCancelled, PaymentDeclined, Unknown }
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum ProductType { Consumable, NonConsumable }
+    public enum InitializationFailureReason { PurchasingUnavailable }
+    public enum PurchaseFailureReason { PaymentDeclined }
+    public enum PurchaseProcessingResult { Complete }
 
     public class StoreID
     {
@@ -131,7 +131,6 @@ namespace UnityEngine.Purchasing
     {
         ProductCollection products { get; }
         void InitiatePurchase(Product product);
-        void InitiatePurchase(string productId);
     }
 
     public interface IStoreExtension { }
@@ -170,11 +169,6 @@ namespace UnityEngine.Purchasing
         {
             public IStoreListener listener;
             public ProductCollection products { get; set; }
-
-            public void InitiatePurchase(string productId)
-            {
-                InitiatePurchase(products.WithID(productId));
-            }
 
             public void InitiatePurchase(Product product)
             {
