@@ -203,12 +203,16 @@ public class AD : MonoBehaviour
 	private void OnVideoAdHide (object sender, EventArgs e)
 	{
 		Debug.Log("Video Ad has hide, or user cancel chartboost video for eg.");
+		PlayerPrefs.SetInt ("DoubleRewardClick", 0);
+		PlayerPrefs.SetInt ("RewardVideo", 0);
 		QuitApplicationIfNeeded();
 	}
 
 	private void OnVideoAdError (object sender, EventArgs e)
 	{
 		Debug.Log("Video Ad has encountered an ERROR");
+		PlayerPrefs.SetInt ("DoubleRewardClick", 0);
+		PlayerPrefs.SetInt ("RewardVideo", 0);
 		QuitApplicationIfNeeded();
 	}
 

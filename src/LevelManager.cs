@@ -54,8 +54,11 @@ public class LevelManager : MonoBehaviour {
 	
 	private static void Upgrade() {
         int originalExp = GetExpForLevel(CurrentLevel);
-		AnimationEXPValue(0, Mathf.Clamp(CurrentEXP - originalExp, 0, originalExp), "SaveLevelData");
+		int carriedExp = CurrentEXP - originalExp;
 		CurrentLevel ++;
+		// The rest is added to the new level from 0, so it can level up again.
+		CurrentEXP = 0;
+		AddEXP(carriedExp);
 
 		if (GameObject.Find("SpriteLevelUp_GRP") == null) {
 			Display.ShowLevelUp(-240);

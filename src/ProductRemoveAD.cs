@@ -5,11 +5,11 @@ using UnityEngine;
 [System.Serializable]
 public class ProductRemoveAD : GameProduct
 {
+    IEnumerator priceLabelLoop;
 
     public override void Buy()
     {
-        // This skips the bought check in the base Buy, so the purchase can be made again.
-        if (DataManager.totalCoins >= price)
+        if (DataManager.totalCoins >= price && !bought)
         {
             bought = true;
             DataManager.ReduceCoin(price);
@@ -34,18 +34,18 @@ public class ProductRemoveAD : GameProduct
         base.OnEnable();
         // The label is refreshed every 0.1 s while enabled, because ownership can change outside
         // this component.
-        StartCoroutine(UpdatePriceLabelSlow());
+        StartCoroutine(priceLabelLoop = UpdatePriceLabelSlow());
 
     }
 
     public void OnDisable()
     {
-        StopCoroutine(UpdatePriceLabelSlow());
+        StopCoroutine(priceLabelLoop);
     }
 
     IEnumerator UpdatePriceLabelSlow()
     {
-        // The loop stops when the component is disabled, so it does not rely on OnDisable.
+        // OnDisable stops the loop; it also ends at its next check once the component is disabled.
         while (enabled)
         {
             SetPriceLabel();

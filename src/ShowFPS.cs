@@ -29,8 +29,8 @@ public class ShowFPS : MonoBehaviour
 		// drawn.
 		if(timeCount>refreshRate)
 		{
-		// For example, 30 frames with refreshRate 0.5 shows 60.
-		fps=Mathf.FloorToInt(1.0f/refreshRate*frameCount);
+		// For example, 30 frames over 0.5 s shows 60.
+		fps=Mathf.FloorToInt(frameCount/timeCount);
         frameCount=0;
 		timeCount=0;
 		}

@@ -68,6 +68,7 @@ public class SoccerManagerArcade : MonoBehaviour {
 					break;
 				case 2:
 				//KickYourTrouble
+					style = BallStyle.Normal;
 					ProcessSpawnShoeGRP();
 					break;
 				case 3:
@@ -207,6 +208,7 @@ public class SoccerManagerArcade : MonoBehaviour {
 
 	public static void Reset() {
 		liveSoccers.Clear();
+		FindObjectOfType<SoccerManagerArcade>().CancelInvoke();
 		canSpawn = true;
 		Destroy(livePlayer);
 		DestroyAllSoccerAndEffects();

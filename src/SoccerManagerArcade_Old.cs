@@ -58,6 +58,7 @@ public class SoccerManagerArcade_Old : MonoBehaviour {
         // Roughly a 10% roll, and only after 20 seconds of play.
         if (Random.Range(1, 100) > 90 && GameManager.playingTime > 20) // ty le xuat hien 1 "trick"
         {
+            style = BallStyle.Normal;
             ProcessSpawnShoeGRP();
         }
         else if(Random.Range(0, randomRatio) > 40 && GameManager.playingTime > 10) // spawn trick ball

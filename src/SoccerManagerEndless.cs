@@ -79,6 +79,7 @@ public class SoccerManagerEndless : MonoBehaviour {
                     }
                 case 2:
                     {
+                        style = BallStyle.Normal;
                         ProcessSpawnShoeGRP();
                         break;
                     }
@@ -264,6 +265,8 @@ public class SoccerManagerEndless : MonoBehaviour {
     public static void Reset()
     {
         liveSoccers.Clear();
+        // Pending delayed spawns of a trick would otherwise join the cleared list.
+        FindObjectOfType<SoccerManagerEndless>().CancelInvoke();
         canSpawn = true;
         Destroy(livePlayer);
         // Also removes Effect-tagged trails, which the arcade Reset leaves in place.

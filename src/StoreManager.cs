@@ -125,7 +125,7 @@ public class StoreManager : MonoBehaviour
                 // nothing in any category, and the ball index is parked in oldModelIndex. State is
                 // left unchanged.
                 currentEffectIndex = 0;
-                oldModelIndex = currentModelIndex;
+                if (currentModelIndex != -1) oldModelIndex = currentModelIndex;
                 currentModelIndex = -1;
                 currentGlovesIndex = -1;
                 currentPlayersIndex = -1;

@@ -195,9 +195,9 @@ public class JobTests : GameTest
 	public void CheatKeyAddsCoinsAndEXPAndTheFPSCounterCounts()
 	{
 		StartGame();
-		Run("key F9", "wait 1");
+		Run("key F9", "wait 1.6");
 		Assert.Equal(99, DataManager.totalCoins);
-		Assert.Equal(1, LevelManager.CurrentLevel);
+		Assert.Equal((2, 29), (LevelManager.CurrentLevel, LevelManager.CurrentEXP));   // 99 EXP: 20 to level 1, 50 to level 2
 		// what ShowFPS draws (the GUI stand-in keeps no text): frames a second at 60 frames a second
 		object fps = typeof(ShowFPS).GetField("fps", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Object.FindObjectOfType<ShowFPS>());
 		Assert.InRange((int)fps, 58, 62);

@@ -112,6 +112,19 @@ public class PlayRuleTests : RuleTest
 
 	const int LifeBallSeed = 1;
 
+	// A restart drops the kick under way: at level 11 the fourth kick is a three-ball trick (one ball a second);
+	// restarted after its first ball, only the new round's kick is in play.
+	[Fact]
+	public void RestartDropsTheBallsOfATrickUnderWay()
+	{
+		PlayerPrefs.SetInt("CurrentLevel", 11);
+		StartGame();
+		Run("click BtnEndless", "wait 15.3");
+		Assert.Equal(BallStyle.ThreeBall, Ball().Style);
+		Run("click BtnPause", "click BtnRestart", "wait 2.5");
+		Assert.Equal(1, SoccerManagerEndless.LiveCount);
+	}
+
 	// The gloves follow the pointer only while a round is being played and the button is held.
 	[Theory]
 	[InlineData(true, true, true)]

@@ -57,6 +57,27 @@ public class StoreRuleTests : RuleTest
 		Assert.Equal(left, DataManager.totalCoins);
 	}
 
+	// Remove-ads is paid for once: a buy left selected once it is owned takes nothing more.
+	[Fact]
+	public void RemoveAdsIsPaidForOnce()
+	{
+		StartGame();
+		PlayerPrefs.SetInt("TotalCoins", 12000);
+		Run("click BtnStore", "click RemoveAD", "click BtnBuy");
+		Assert.True(AD.removeAD);
+		Object.FindObjectOfType<ProductRemoveAD>().Buy();
+		Assert.Equal(7000, DataManager.totalCoins);
+	}
+
+	// Other products show no ball; an effect chosen after two of them shows the ball that was there before.
+	[Fact]
+	public void EffectAfterTwoOtherProductsShowsTheBall()
+	{
+		StartGame();
+		Run("click BtnStore", "click MaxLife", "click RemoveAD", "click Effect01");
+		Assert.True(Active("Soccer01(Clone)"));
+	}
+
 	// An approved pack pays its coins; all but the cheapest remove the ads; the double reward is kept for good.
 	[Theory]
 	[InlineData(InAppPurchasesID.buygold_099, 10000, false, null)]
