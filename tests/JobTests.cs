@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 using Xunit;
 
-// One test a job of PLAN.md section 2 (J2-J16; J1 is in StartTests), each played through example/'s commands.
+// One test a job (the start is in StartTests), each played through example/'s commands.
 // Ball timing: the first ball appears 2.5 s after the mode button, the next one 4 s after the last (when it
 // self-destroys), so "wait 3.5" then "wait 4" between hits always hits a ball about 1 s after it appeared.
 public class JobTests : GameTest
@@ -20,7 +20,7 @@ public class JobTests : GameTest
 		store.ProcessPurchase(new PurchaseEventArgs(UnityPurchasing.Controller.products.WithID(id)));
 	}
 
-	[Fact]   // J2
+	[Fact]
 	public void ArcadeRoundScoresCatchAndBlockAndEndsWithTheLastLife()
 	{
 		StartGame();
@@ -33,7 +33,7 @@ public class JobTests : GameTest
 		Assert.Equal(MenuState.DoubleRewardMenu, MenuManager.currentState);
 	}
 
-	[Fact]   // J3
+	[Fact]
 	public void EndlessRoundCostsNoLifeAndLevelsUpThroughAnAdBackToPlay()
 	{
 		PlayerPrefs.SetInt("CurrentEXP", 19);   // one EXP short of level 1
@@ -46,7 +46,7 @@ public class JobTests : GameTest
 		Assert.Equal(GameState.Playing, GameManager.currentState);
 	}
 
-	[Fact]   // J4
+	[Fact]
 	public void PauseResumeRestartAndBackToTheMenu()
 	{
 		StartGame();
@@ -61,7 +61,7 @@ public class JobTests : GameTest
 		Assert.Equal((GameState.NotStart, MenuState.StarterPackMenu), (GameManager.currentState, MenuManager.currentState));
 	}
 
-	[Fact]   // J5
+	[Fact]
 	public void GameOverDoubleRewardPaysTheRoundCoinsAgain()
 	{
 		StartGame();
@@ -72,7 +72,7 @@ public class JobTests : GameTest
 		Assert.Equal("Coins: 2", Label("LabelRoundCoins"));
 	}
 
-	[Fact]   // J6
+	[Fact]
 	public void StoreBuysAndEquipsABallWithCoinsThenGoesBack()
 	{
 		StartGame();
@@ -86,7 +86,7 @@ public class JobTests : GameTest
 		Assert.Equal("300", Label("LabelTotalCoins"));
 	}
 
-	[Fact]   // J7
+	[Fact]
 	public void CoinPackFailsUnpaidThenAnApprovedPurchasePays()
 	{
 		StartGame();
@@ -99,7 +99,7 @@ public class JobTests : GameTest
 		Assert.Equal("10000", Label("LabelTotalCoins"));
 	}
 
-	[Fact]   // J8
+	[Fact]
 	public void StarterPackOfferCountsDownAndGoesOnceBought()
 	{
 		StartGame();
@@ -112,7 +112,7 @@ public class JobTests : GameTest
 		Assert.False(Active("BtnShowStarterPack"));
 	}
 
-	[Fact]   // J9
+	[Fact]
 	public void FreeCoinsFromVideoFreeRewardAndSocialButtons()
 	{
 		StartGame();
@@ -124,7 +124,7 @@ public class JobTests : GameTest
 		Assert.Equal(MenuState.MainMenu, MenuManager.currentState);
 	}
 
-	[Fact]   // J10
+	[Fact]
 	public void BannerHidesOnRequestFullScreenAdOnPauseAndSampleAdManagerShows()
 	{
 		StartGame();
@@ -140,7 +140,7 @@ public class JobTests : GameTest
 		Assert.True(Logged("Video Ad shown SUCCESSFULLY"));
 	}
 
-	[Fact]   // J11
+	[Fact]
 	public void SettingsChooseLanguageAndSoundKeptForTheNextStart()
 	{
 		StartGame();
@@ -152,7 +152,7 @@ public class JobTests : GameTest
 		Assert.Equal(0f, AudioListener.volume);
 	}
 
-	[Fact]   // J12
+	[Fact]
 	public void ShareHandsTheLocalisedTextAndStoreLinkToTheHandler()
 	{
 		StartGame();
@@ -162,7 +162,7 @@ public class JobTests : GameTest
 		Assert.Contains("%0Ahttps%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3D", mail);   // the store link on its own line
 	}
 
-	[Fact]   // J13
+	[Fact]
 	public void LinksOpenTheirPagesAndAmazonBuildsDropTwo()
 	{
 		StartGame();
@@ -175,7 +175,7 @@ public class JobTests : GameTest
 		Assert.False(Active("BtnZombieHell"));
 	}
 
-	[Theory]   // J14
+	[Theory]
 	[InlineData(ShowResult.Finished)]
 	[InlineData(ShowResult.Failed)]
 	public void QuitDialogYesQuitsAfterTheVideoWithoutReward(ShowResult result)
@@ -191,7 +191,7 @@ public class JobTests : GameTest
 		Assert.Equal(0, DataManager.totalCoins);
 	}
 
-	[Fact]   // J15
+	[Fact]
 	public void CheatKeyAddsCoinsAndEXPAndTheFPSCounterCounts()
 	{
 		StartGame();
@@ -203,7 +203,7 @@ public class JobTests : GameTest
 		Assert.InRange((int)fps, 58, 62);
 	}
 
-	[Fact]   // J16
+	[Fact]
 	public void AnalyticsLogsPlayEventsAndProgressionGoesToTheWrapper()
 	{
 		StartGame();
