@@ -148,7 +148,7 @@ public class SoccerManagerArcade : MonoBehaviour {
 	}
 
 	private void SpawnSoccerWithEffect(GameObject soccerModel, GameObject soccerEffect) {
-		GameObject soccerObj = Instantiate(soccerModel, spawnPoint.position, Quaternion.identity) as GameObject;
+		GameObject soccerObj = Instantiate(soccerModel, spawnPoint.position, Quaternion.identity);
 		Soccer s = soccerObj.GetComponentInChildren<Soccer>();
 		liveSoccers.Add(soccerObj);
 		s.BananaForce = bananaForce;
@@ -156,7 +156,7 @@ public class SoccerManagerArcade : MonoBehaviour {
 		s.KickDirection = kickDirection;
 		s.Style = style;
 		if (soccerEffect) {
-			GameObject e = Instantiate(soccerEffect, s.transform.position, Quaternion.identity) as GameObject;
+			GameObject e = Instantiate(soccerEffect, s.transform.position, Quaternion.identity);
 			e.GetComponent<ConstrainSimple>().target = s.transform;
 		}
 
@@ -167,7 +167,7 @@ public class SoccerManagerArcade : MonoBehaviour {
 
 	private void SpawnFakeSoccerWithEffect(GameObject soccerModel, GameObject soccerEffect)
 	{
-		GameObject soccerObj = Instantiate(soccerModel, spawnPoint.position, Quaternion.identity) as GameObject;
+		GameObject soccerObj = Instantiate(soccerModel, spawnPoint.position, Quaternion.identity);
 		soccerObj.GetComponentInChildren<Collider>().gameObject.layer = 12;
 		soccerObj.GetComponentInChildren<Collider>().GetComponentInChildren<Renderer>().material.SetColor("_Color", new Vector4(0.79f, 0.79f, 0.79f, 0.6f));
 		Soccer s = soccerObj.GetComponentInChildren<Soccer>();
@@ -178,7 +178,7 @@ public class SoccerManagerArcade : MonoBehaviour {
 		s.Style = style;
 		if (soccerEffect)
 		{
-			GameObject e = Instantiate(soccerEffect, s.transform.position, Quaternion.identity) as GameObject;
+			GameObject e = Instantiate(soccerEffect, s.transform.position, Quaternion.identity);
 			e.GetComponent<ConstrainSimple>().target = s.transform;
 		}
 
@@ -189,7 +189,7 @@ public class SoccerManagerArcade : MonoBehaviour {
 	}
 	
 	private void ProcessSpawnPlayer() {
-		livePlayer = Instantiate(players[(int) DataManager.player], spawnPoint.position, Quaternion.identity) as GameObject;
+		livePlayer = Instantiate(players[(int) DataManager.player], spawnPoint.position, Quaternion.identity);
 	}
 
 	private void ProcessSpawnShoeGRP() {
@@ -226,27 +226,23 @@ public class SoccerManagerArcade : MonoBehaviour {
 	}
 
 	private float CaculateBananaForce() {
-		float ret = 0;
 		float maxBananaForce = Mathf.Lerp(2, 4, (GameManager.playingTime - 120) / (12 * 50));
-		ret = Random.Range(2, maxBananaForce);
-		int retRan = Random.Range(1, 100) > 50 ? 1 : -1;
-		print("Banana Force = " + ret * retRan);
-		return ret * retRan;
+		float force = Random.Range(2, maxBananaForce);
+		int direction = Random.Range(1, 100) > 50 ? 1 : -1;
+		print("Banana Force = " + force * direction);
+		return force * direction;
 	}
 
 	private float GetKickForce() {
 		float maxForce = Mathf.Lerp(700, 1000, GameManager.playingTime/ 720);
-		float ret = 0;
-		ret = Random.Range(maxForce - 50, maxForce);
-		return ret;
+		return Random.Range(maxForce - 50, maxForce);
 	}
 
 	private float GetThunderKickForce() {
 		float maxForce = Mathf.Lerp(1000, 1200, (GameManager.playingTime- 300)/ 420	);
-		float ret = 0;
-		ret = Random.Range(maxForce - 20, maxForce);
-		print("Thunder Force = " + ret);
-		return ret;
+		float force = Random.Range(maxForce - 20, maxForce);
+		print("Thunder Force = " + force);
+		return force;
 	}
 
 	private Vector3 GetKickDirection() {

@@ -196,20 +196,19 @@ public class SoccerManagerArcade_Old : MonoBehaviour {
         // survives the reset.
         GameObject[] allSoccer = GameObject.FindGameObjectsWithTag("Soccer");   //Find all object with tag : Soccer, included Trick
 
-        foreach (GameObject object1 in allSoccer)
+        foreach (GameObject soccer in allSoccer)
         {
-            Destroy(object1);
+            Destroy(soccer);
         }
     }
     //end static methodss
 
     private float CaculateBananaForce()
     {
-        float force = 0;
         // The upper bound grows from 2 to 4 as playingTime goes from 90 to 210; before 90 the
         // range collapses to exactly 2.
         float randomRatio = Mathf.Lerp(2, 4, (GameManager.playingTime-90) / 120);
-        force = Random.Range(2, randomRatio);
+        float force = Random.Range(2, randomRatio);
         int direction = Random.Range(1, 100) > 50 ? 1 : -1;
         print("Banana Force = " + force*direction);
         return force*direction; // random sign + or -    

@@ -277,26 +277,25 @@ public class SoccerManagerEndless : MonoBehaviour {
     {
         GameObject[] allSoccer = GameObject.FindGameObjectsWithTag("Soccer");   //Find all object with tag : Soccer, included Trick
 
-        foreach (GameObject object1 in allSoccer)
+        foreach (GameObject soccer in allSoccer)
         {
-            Destroy(object1);
+            Destroy(soccer);
         }
 
         GameObject[] allEffects = GameObject.FindGameObjectsWithTag("Effect");   //Find all object with tag : Effect
 
-        foreach (GameObject object1 in allEffects)
+        foreach (GameObject effect in allEffects)
         {
-            Destroy(object1);
+            Destroy(effect);
         }
     }
     //end static methodss
 
     private float CaculateBananaForce()
     {
-        float force = 0;
         // The upper bound grows with the level share, e.g. level 4 of 10 gives 2 + 0.5*7 = 5.5.
         float randomRatio = 2 + ((LevelManager.CurrentLevel + 1) / (float)LevelManager.TotalLevel) * 7;
-        force = Random.Range(2, randomRatio);
+        float force = Random.Range(2, randomRatio);
         int direction = Random.Range(1, 100) > 50 ? 1 : -1;
         print("Banana Force = " + force * direction);
         return force * direction; // random sign + or -    

@@ -196,27 +196,27 @@ public class StoreManager : MonoBehaviour
                 case StoreState.Soccer:
                     if (modelIndex >= 0)
                     {
-                        currentSoccer = (GameObject)Instantiate(Soccers[modelIndex], new Vector3(0f, 0f, 0f), Quaternion.identity);
+                        currentSoccer = Instantiate(Soccers[modelIndex], new Vector3(0f, 0f, 0f), Quaternion.identity);
                         MakeClean(currentSoccer);
                     }
                     // Effect 0 means no effect, so Effects[0] is never instantiated.
                     if (effectIndex != 0)
                     {
-                        currentEffect = (GameObject)Instantiate(Effects[effectIndex], new Vector3(0f, 0f, 0f), Quaternion.identity);
+                        currentEffect = Instantiate(Effects[effectIndex], new Vector3(0f, 0f, 0f), Quaternion.identity);
                         MakeClean(currentEffect);
                     }
                     break;
                 case StoreState.Gloves:
                     if (currentGlovesIndex >= 0)
                     {
-                        currentGloves = (GameObject)Instantiate(Gloves[glovesIndex], new Vector3(0f, 0f, 0f), Quaternion.identity);
+                        currentGloves = Instantiate(Gloves[glovesIndex], new Vector3(0f, 0f, 0f), Quaternion.identity);
                         MakeClean(currentGloves);
                     }
                     break;
                 case StoreState.Players:
                     if (currentPlayersIndex >= 0)
                     {
-                        currentPlayers = (GameObject)Instantiate(Players[playerIndex], new Vector3(0f, 0f, 0f), Quaternion.identity);
+                        currentPlayers = Instantiate(Players[playerIndex], new Vector3(0f, 0f, 0f), Quaternion.identity);
                         MakeClean(currentPlayers);
                         // Player prefabs are lowered and shrunk to fit the preview. They must
                         // contain a BoxCollider and a SphereCollider with a Renderer, or these

@@ -81,8 +81,7 @@ public class UnityIAPImpl : IAPHandlerMB, IIAPHandler, IStoreListener
 
 	IAPItem IIAPHandler.GetStoreItemData(InAppPurchasesID itemID)
 	{
-		IAPItem item = IAPUtil.GetItem(itemID);
-		return item;
+		return IAPUtil.GetItem(itemID);
 	}
 	#endregion
 
