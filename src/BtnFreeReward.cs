@@ -27,10 +27,10 @@ public class BtnFreeReward : MonoBehaviour
 
     public void ClaimFreeClick()
     {
-        int exptoadd = 50;
+        int reward = 50;
         lastclick = System.DateTime.Now;
         PlayerPrefs.SetString("lastclicktime", System.DateTime.Now.ToBinary().ToString());
-        DataManager.AddCoin(exptoadd);
+        DataManager.AddCoin(reward);
 
         Debug.Log("TODO: Might want to popup a dialog here");
 

@@ -4,7 +4,7 @@ public class Player : MonoBehaviour
 {
     public Animation playerAnimation;
     /// <summary>
-    /// delayTime is not read by any code shown here.
+    /// delayTime is not read by any code.
     /// </summary>
     public float delayTime;
 

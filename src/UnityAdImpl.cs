@@ -32,7 +32,7 @@ public class UnityAdImpl : MonoBehaviour, IRewardVideoAdHandler, IInterestialAdH
 		// Show the rewardVideo with an event to handle the end result
 		ShowOptions options = new ShowOptions
 		{
-			resultCallback = HandleShowResult2
+			resultCallback = HandleRewardedVideoShowResult
 		};
 
 		Advertisement.Show("rewardedVideo", options);
@@ -40,7 +40,7 @@ public class UnityAdImpl : MonoBehaviour, IRewardVideoAdHandler, IInterestialAdH
 		return true;
 	}
 
-	private void HandleShowResult2(ShowResult result)
+	private void HandleRewardedVideoShowResult(ShowResult result)
 	{
 		if (result == ShowResult.Finished)
 		{
